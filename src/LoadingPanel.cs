@@ -93,6 +93,7 @@ public class LoadingPanel : MonoBehaviour
     public void StartLoadProcess(int Type = 0, bool hide = false)
     {
         gameObject.SetActive(true);
+        Hide = hide;
         switch (mType)
         {
             case MyType.LoadingPanel:

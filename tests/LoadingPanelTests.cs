@@ -44,6 +44,23 @@ public class LoadingPanelTests
         Assert.NotEqual(string.Empty, panel.Tips.text);
     }
 
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void FullLoadHidesThePanelOnlyWhenAskedTo(bool hide)
+    {
+        LoadingPanel panel = Scene.Build(LoadingPanel.MyType.LoadingPanel, 2);
+        panel.StartLoadProcess(2, hide);
+        Play(panel, 41);
+        Assert.True(panel.gameObject.activeSelf);
+        Play(panel, 1);
+        Assert.Equal(992, panel.ProcessBar.width);
+        Assert.Equal(!hide, panel.gameObject.activeSelf);
+        string tip = panel.Tips.text;
+        Play(panel, 40);
+        Assert.Equal(hide, tip == panel.Tips.text);
+    }
+
     [Fact]
     public void TipsChangeEveryOneAndAHalfSecondsAndFadeIn()
     {
