@@ -49,9 +49,9 @@ public class LoadingPanel : MonoBehaviour
 
         if (StartProcess)
         {
-            // Dividing by timeScale keeps the bar and tip timing in real seconds when the game is
-            // slowed or sped up; a timeScale of zero divides by zero.
-            mTime += Time.deltaTime / Time.timeScale;
+            // Unscaled time keeps the bar and tip timing in real seconds when the game is
+            // slowed, sped up or paused.
+            mTime += Time.unscaledDeltaTime;
             if (mTime > 1.5f)
             {
                 mTime = 0;
@@ -59,7 +59,7 @@ public class LoadingPanel : MonoBehaviour
                 UpdateTips();
             }
 
-            LoadTime += Time.deltaTime / Time.timeScale;
+            LoadTime += Time.unscaledDeltaTime;
             if (LoadTime >= 0.05f)
             {
                 LoadTime = 0;

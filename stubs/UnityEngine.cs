@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime;
+        public static float deltaTime, unscaledDeltaTime;
         public static float timeScale = 1;
     }
 
@@ -94,8 +94,9 @@ namespace UnityEngine
         // then each Invoke whose time has come.
         public static void Frame(MonoBehaviour behaviour, float deltaTime)
         {
-            Time.deltaTime = deltaTime;
-            behaviour.clock += deltaTime * Time.timeScale;
+            Time.unscaledDeltaTime = deltaTime;
+            Time.deltaTime = deltaTime * Time.timeScale;
+            behaviour.clock += Time.deltaTime;
             if (behaviour.gameObject.activeSelf)
             {
                 if (!behaviour.started)

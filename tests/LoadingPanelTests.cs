@@ -35,6 +35,9 @@ public class LoadingPanelTests
         Assert.True(panel.Tips.gameObject.activeSelf);
         Play(panel, 1);
         Assert.Equal(2 + 990 / 80, panel.ProcessBar.width);
+        Time.timeScale = 0;
+        Play(panel, 1);
+        Time.timeScale = 1;
         Play(panel, 38);
         Assert.Equal(first, panel.LoadingType.text);
         Play(panel, 2);
