@@ -45,7 +45,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime, unscaledDeltaTime;
+        public static float unscaledDeltaTime;
         public static float timeScale = 1;
     }
 
@@ -95,8 +95,7 @@ namespace UnityEngine
         public static void Frame(MonoBehaviour behaviour, float deltaTime)
         {
             Time.unscaledDeltaTime = deltaTime;
-            Time.deltaTime = deltaTime * Time.timeScale;
-            behaviour.clock += Time.deltaTime;
+            behaviour.clock += deltaTime * Time.timeScale;
             if (behaviour.gameObject.activeSelf)
             {
                 if (!behaviour.started)
